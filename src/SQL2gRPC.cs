@@ -1,0 +1,45 @@
+using gRPC_Helper.Services;
+using System;
+using System.Collections.Generic;
+using static gRPC_Helper.ProtoMakerModels;
+
+namespace gRPC_Helper
+{
+    public class SQL2gRPC
+    {
+        public ProtoMakerModels.Proto MakeProtoFromSQLQuery(string query, string csharpnamespace, string name = "art")
+        {
+            return MakeProtoFromExpando(System.Text.Json.JsonSerializer.Deserialize<System.Dynamic.ExpandoObject>(query), name);
+        }
+
+        public ProtoMakerModels.Proto MakeProtoFromExpando(object o, string name)
+        {
+            
+            Proto p = new Proto();
+
+            p.Syntax = ((int)ProtoMakerModels.SyntaxMode.Proto3).ToString();
+
+            p.Service = new ProtoService();
+            p.Service.Name = $"{name}_Service";
+
+            // add servicelines for get, insert, and update
+            p.Service.Lines = new List<ServiceLine>();
+            ServiceLine requestLine = ServiceLine.InitGetRequest(name);
+            p.Service.Lines.Add(requestLine);
+            
+            
+            foreach (var column in o as IDictionary<string, object>)
+            {
+                // Convert SQL type to gRPC type
+                string gRPCtype = TypeConvert.ConvertType(column.Value.GetType().Name);
+                MessageProperty newField = new MessageProperty()
+                { PropertyName = column.Key, Type = gRPCtype, Index = requestLine.Reply.Properties.Count.ToString()};
+
+                requestLine.Reply.Properties.Add(newField);
+            }
+
+
+            return p;
+        }
+    }
+}
