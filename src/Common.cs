@@ -21,7 +21,7 @@ namespace gRPC_Helper
             // add all service lines.
             foreach (ServiceLine line in protoObj.Service.Lines)
             {
-                protoString += $"  rpc {line.Request.Name} ({line.Request.Name}) returns ({line.Reply.Name});\n";
+                protoString += $"  rpc {line.Request.Name} (.{protoObj.Package}.{line.Request.Name}) returns (.{protoObj.Package}.{line.Reply.Name});\n";
             }
 
             // terminate service

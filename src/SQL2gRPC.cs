@@ -9,7 +9,10 @@ namespace gRPC_Helper
     {
         public ProtoMakerModels.Proto MakeProtoFromSQLQuery(string query, string csharpnamespace, string name = "art")
         {
-            return MakeProtoFromExpando(System.Text.Json.JsonSerializer.Deserialize<System.Dynamic.ExpandoObject>(query), name);
+            // parse the row and keep the C# namespace
+            Proto p = MakeProtoFromExpando(System.Text.Json.JsonSerializer.Deserialize<System.Dynamic.ExpandoObject>(query), name);
+            p.CSharpNamespace = csharpnamespace;
+            return p;
         }
 
         public ProtoMakerModels.Proto MakeProtoFromExpando(object o, string name)
@@ -18,6 +21,7 @@ namespace gRPC_Helper
             Proto p = new Proto();
 
             p.Syntax = ((int)ProtoMakerModels.SyntaxMode.Proto3).ToString();
+            p.Package = name;
 
             p.Service = new ProtoService();
             p.Service.Name = $"{name}_Service";
@@ -33,7 +37,7 @@ namespace gRPC_Helper
                 // Convert SQL type to gRPC type
                 string gRPCtype = TypeConvert.ConvertType(column.Value.GetType().Name);
                 MessageProperty newField = new MessageProperty()
-                { PropertyName = column.Key, Type = gRPCtype, Index = requestLine.Reply.Properties.Count.ToString()};
+                { PropertyName = column.Key, Type = gRPCtype, Index = (requestLine.Reply.Properties.Count + 1).ToString()};
 
                 requestLine.Reply.Properties.Add(newField);
             }

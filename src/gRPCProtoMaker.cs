@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Dynamic;
+using System.Reflection;
 using static gRPC_Helper.ProtoMakerModels;
 
 namespace gRPC_Helper
@@ -6,7 +9,15 @@ namespace gRPC_Helper
     {
         public Proto MakeProtoFromObject(object o)
         {
-            Proto p = new Proto();
+            // gather the public properties, name to value
+            IDictionary<string, object> properties = new ExpandoObject();
+            foreach (PropertyInfo prop in o.GetType().GetProperties())
+            {
+                properties[prop.Name] = prop.GetValue(o);
+            }
+
+            // build the proto under the type's name
+            Proto p = new SQL2gRPC().MakeProtoFromExpando(properties, o.GetType().Name);
 
             return p;
         }
