@@ -1,6 +1,7 @@
 using gRPC_Helper.Services;
 using System;
 using System.Collections.Generic;
+using System.Text.Json;
 using static gRPC_Helper.ProtoMakerModels;
 
 namespace gRPC_Helper
@@ -34,8 +35,15 @@ namespace gRPC_Helper
             
             foreach (var column in o as IDictionary<string, object>)
             {
+                // a JSON number stands as the integer it holds, and a null, holding no type, as a string
+                object value = column.Value;
+                if (value is JsonElement element && element.ValueKind == JsonValueKind.Number)
+                {
+                    value = element.TryGetInt32(out int number) ? number : element.TryGetInt64(out long large) ? large : value;
+                }
+
                 // Convert SQL type to gRPC type
-                string gRPCtype = TypeConvert.ConvertType(column.Value.GetType().Name);
+                string gRPCtype = TypeConvert.ConvertType(value?.GetType().Name ?? "String");
                 MessageProperty newField = new MessageProperty()
                 { PropertyName = column.Key, Type = gRPCtype, Index = (requestLine.Reply.Properties.Count + 1).ToString()};
 

@@ -10,6 +10,12 @@ namespace gRPC_Helper.Services
             {
                 case "Int32":
                     return "int32";
+                case "Int64":
+                    return "int64";
+                case "String":
+                    return "string";
+                case "Boolean":
+                    return "bool";
                 case "JsonElement":
                     return "string";
             }

@@ -29,7 +29,7 @@ namespace gRPC_Helper.Tests
         [Fact]
         public void WritesTheProtoForARow()
         {
-            (int code, string proto) = Run("{\"id\": 1, \"title\": \"Mona Lisa\"}");
+            (int code, string proto) = Run("{\"id\": 1, \"title\": \"Mona Lisa\", \"views\": 5000000000, \"artist\": null}");
 
             Assert.Equal(0, code);
             Assert.Equal(
@@ -42,8 +42,10 @@ namespace gRPC_Helper.Tests
                 "message painting_get_request {\n" +
                 "}\n" +
                 "message painting {\n" +
-                "  string id = 1;\n" +
+                "  int32 id = 1;\n" +
                 "  string title = 2;\n" +
+                "  int64 views = 3;\n" +
+                "  string artist = 4;\n" +
                 "}\n", proto);
         }
 

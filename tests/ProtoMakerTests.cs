@@ -11,6 +11,8 @@ namespace gRPC_Helper.Tests
         {
             public int Id { get; set; }
             public string Title { get; set; }
+            public long Views { get; set; }
+            public bool OnShow { get; set; }
         }
 
         [Fact]
@@ -25,7 +27,7 @@ namespace gRPC_Helper.Tests
 
             string proto = p.ProtoToFile();
             Assert.Contains("package painting;\n", proto);
-            Assert.Contains("message painting {\n  int32 id = 1;\n  UNKNOWN_TYPE[String] title = 2;\n}\n", proto);
+            Assert.Contains("message painting {\n  int32 id = 1;\n  string title = 2;\n}\n", proto);
         }
 
         [Fact]
@@ -39,11 +41,11 @@ namespace gRPC_Helper.Tests
         [Fact]
         public void MakesAProtoFromAnObject()
         {
-            Proto p = new gRPCProtoMaker().MakeProtoFromObject(new Painting { Id = 1, Title = "Mona Lisa" });
+            Proto p = new gRPCProtoMaker().MakeProtoFromObject(new Painting { Id = 1, Title = "Mona Lisa", Views = 5000000000, OnShow = true });
 
             string proto = p.ProtoToFile();
             Assert.Contains("package Painting;\nservice Painting_Service {\n  rpc Painting_get_request (.Painting.Painting_get_request) returns (.Painting.Painting);\n", proto);
-            Assert.Contains("message Painting {\n  int32 Id = 1;\n  UNKNOWN_TYPE[String] Title = 2;\n}\n", proto);
+            Assert.Contains("message Painting {\n  int32 Id = 1;\n  string Title = 2;\n  int64 Views = 3;\n  bool OnShow = 4;\n}\n", proto);
         }
     }
 }
