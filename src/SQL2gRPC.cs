@@ -35,11 +35,15 @@ namespace gRPC_Helper
             
             foreach (var column in o as IDictionary<string, object>)
             {
-                // a JSON number stands as the integer it holds, and a null, holding no type, as a string
+                // a JSON number stands as the integer it holds, true or false as a bool, and a null, holding no type, as a string
                 object value = column.Value;
                 if (value is JsonElement element && element.ValueKind == JsonValueKind.Number)
                 {
                     value = element.TryGetInt32(out int number) ? number : element.TryGetInt64(out long large) ? large : value;
+                }
+                else if (value is JsonElement flag && flag.ValueKind is JsonValueKind.True or JsonValueKind.False)
+                {
+                    value = flag.GetBoolean();
                 }
 
                 // Convert SQL type to gRPC type

@@ -29,7 +29,7 @@ namespace gRPC_Helper.Tests
         [Fact]
         public void WritesTheProtoForARow()
         {
-            (int code, string proto) = Run("{\"id\": 1, \"title\": \"Mona Lisa\", \"views\": 5000000000, \"artist\": null}");
+            (int code, string proto) = Run("{\"id\": 1, \"title\": \"Mona Lisa\", \"views\": 5000000000, \"artist\": null, \"shown\": true}");
 
             Assert.Equal(0, code);
             Assert.Equal(
@@ -46,6 +46,7 @@ namespace gRPC_Helper.Tests
                 "  string title = 2;\n" +
                 "  int64 views = 3;\n" +
                 "  string artist = 4;\n" +
+                "  bool shown = 5;\n" +
                 "}\n", proto);
         }
 
