@@ -17,9 +17,7 @@ namespace gRPC_Helper
             }
 
             // build the proto under the type's name
-            Proto p = new SQL2gRPC().MakeProtoFromExpando(properties, o.GetType().Name);
-
-            return p;
+            return new SQL2gRPC().MakeProtoFromExpando(properties, o.GetType().Name);
         }
 
     }
