@@ -11,7 +11,7 @@ namespace gRPC_Helper
         public ProtoMakerModels.Proto MakeProtoFromSQLQuery(string query, string csharpnamespace, string name = "art")
         {
             // parse the row and keep the C# namespace
-            Proto p = MakeProtoFromExpando(System.Text.Json.JsonSerializer.Deserialize<System.Dynamic.ExpandoObject>(query), name);
+            Proto p = MakeProtoFromExpando(JsonSerializer.Deserialize<System.Dynamic.ExpandoObject>(query), name);
             p.CSharpNamespace = csharpnamespace;
             return p;
         }
