@@ -8,7 +8,7 @@ namespace gRPC_Helper
 {
     public class SQL2gRPC
     {
-        public ProtoMakerModels.Proto MakeProtoFromSQLQuery(string query, string csharpnamespace, string name = "art")
+        public Proto MakeProtoFromSQLQuery(string query, string csharpnamespace, string name = "art")
         {
             // parse the row and keep the C# namespace
             Proto p = MakeProtoFromExpando(JsonSerializer.Deserialize<System.Dynamic.ExpandoObject>(query), name);
@@ -16,12 +16,12 @@ namespace gRPC_Helper
             return p;
         }
 
-        public ProtoMakerModels.Proto MakeProtoFromExpando(object o, string name)
+        public Proto MakeProtoFromExpando(object o, string name)
         {
             
             Proto p = new Proto();
 
-            p.Syntax = ((int)ProtoMakerModels.SyntaxMode.Proto3).ToString();
+            p.Syntax = ((int)SyntaxMode.Proto3).ToString();
             p.Package = name;
 
             p.Service = new ProtoService();
