@@ -1,6 +1,7 @@
 using gRPC_Helper.Services;
 using System;
 using System.Collections.Generic;
+using System.Dynamic;
 using System.Text.Json;
 using static gRPC_Helper.ProtoMakerModels;
 
@@ -11,7 +12,7 @@ namespace gRPC_Helper
         public Proto MakeProtoFromSQLQuery(string query, string csharpnamespace, string name = "art")
         {
             // parse the row and keep the C# namespace
-            Proto p = MakeProtoFromExpando(JsonSerializer.Deserialize<System.Dynamic.ExpandoObject>(query), name);
+            Proto p = MakeProtoFromExpando(JsonSerializer.Deserialize<ExpandoObject>(query), name);
             p.CSharpNamespace = csharpnamespace;
             return p;
         }
